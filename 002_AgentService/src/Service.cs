@@ -29,6 +29,7 @@ namespace AgentService {
         WebResponse response = request.GetResponse();
         StreamReader s = new StreamReader(response.GetResponseStream());
         content = s.ReadToEnd();
+        response.Close();
         Console.WriteLine("Getting from URL >>>>>>>>>>");
         Console.WriteLine(content);
       }
