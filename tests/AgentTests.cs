@@ -32,7 +32,7 @@ namespace AgentService {
 
     [Fact]
     public void GetWebPageRefusesOtherSchemes () {
-      Assert.Equal("", agent.getWebPage("ftp://example.org/"));
+      Assert.Throws<ArgumentException>(() => agent.getWebPage("ftp://example.org/"));
     }
 
     [Fact]

@@ -107,9 +107,16 @@ namespace AgentClient
         private void btn_lwebpage_Click(object sender, System.EventArgs e)
         {
             // This call runs on the UI thread, so the window stays unresponsive until the remote
-            // service answers. It throws if the form loaded without a proxy.
-            theData = agentSingleCallRem.getWebPage("http://www.amazon.com/");
-            tb_webPage.Text = theData;
+            // service answers. Its failure, or a form loaded without a proxy, shows in a message box.
+            try
+            {
+                theData = agentSingleCallRem.getWebPage("http://www.amazon.com/");
+                tb_webPage.Text = theData;
+            }
+            catch(Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void Form1_Load(object sender, System.EventArgs e)

@@ -26,15 +26,16 @@ namespace AgentService {
           throw new ArgumentException("Only http and https addresses are supported.", "url");
         }
         WebRequest request = WebRequest.Create(addr);
-        WebResponse response = request.GetResponse();
-        StreamReader s = new StreamReader(response.GetResponseStream());
-        content = s.ReadToEnd();
-        response.Close();
+        using (WebResponse response = request.GetResponse())
+        using (StreamReader s = new StreamReader(response.GetResponseStream())) {
+          content = s.ReadToEnd();
+        }
         Console.WriteLine("Getting from URL >>>>>>>>>>");
         Console.WriteLine(content);
       }
       catch(Exception e){
         Console.WriteLine(e.StackTrace);
+        throw;
       }
       return content;
 
